@@ -30,17 +30,23 @@ namespace not
 			{
 				SystemIdleTimerReset();
 				PowerPolicyNotify(PowerMode.UnattendedMode, 1);
-				// The path is built twice from the assembly's CodeBase directory, so the delete
-				// targets the same file the writer created.
-				StreamWriter sw = new StreamWriter(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\not.swm");
-				sw.Write("1");
-				sw.Flush();
-				sw.Close();
-				Thread.Sleep(200);
-				File.Delete(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\not.swm");
-				// Flag 0 ends the unattended-mode request made with flag 1 above; it runs only if
-				// every earlier step succeeded, since an exception skips to the empty catch.
-				PowerPolicyNotify(PowerMode.UnattendedMode, 0);
+				try
+				{
+					// The path is built twice from the assembly's CodeBase directory, so the delete
+					// targets the same file the writer created.
+					StreamWriter sw = new StreamWriter(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\not.swm");
+					sw.Write("1");
+					sw.Flush();
+					sw.Close();
+					Thread.Sleep(200);
+					File.Delete(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\not.swm");
+				}
+				finally
+				{
+					// Flag 0 ends the unattended-mode request made with flag 1 above, even when a
+					// step in between fails.
+					PowerPolicyNotify(PowerMode.UnattendedMode, 0);
+				}
 
 			}
 			catch { }
